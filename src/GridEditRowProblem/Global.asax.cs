@@ -1,0 +1,22 @@
+using System.Web.Mvc;
+using System.Web.Routing;
+using WorkstreamPlatform_WebRole.Controllers;
+using System.Web.Security;
+using System.Web.Profile;
+using System.Xml.Serialization;
+using System.Web.UI.WebControls;
+
+namespace GridEditRowProblem
+{
+    // Note: For instructions on enabling IIS6 or IIS7 classic mode, 
+    // visit http://go.microsoft.com/?LinkId=9394801
+
+    public partial class MvcApplication : System.Web.HttpApplication
+    {
+        protected void Application_Start()
+        {
+            AreaRegistration.RegisterAllAreas();
+            RegisterRoutes(RouteTable.Routes);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace WorkstreamPlatform_WebRole.Views
+{
+   public class PlatformDropDownCode : PlatformDropDown
+   {
+      public PlatformDropDownCode()
+      {
+      }
+   }
+
+}

@@ -1,0 +1,11 @@
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.Mvc;
+
+namespace WorkstreamPlatform_WebRole.Views
+{
+    public partial class PlatformDropDown : PlatformField
+    {
+        public System.Web.Mvc.MvcHtmlString dropDown;
+    }
+}
