@@ -13,6 +13,15 @@ namespace GridEditRowProblem
 
     public partial class MvcApplication : System.Web.HttpApplication
     {
+        public static void RegisterRoutes(RouteCollection routes)
+        {
+            routes.MapRoute(
+                "Default", // Route name
+                "{controller}/{action}/{id}", // URL with parameters
+                new { controller = "Home", action = "Index", id = UrlParameter.Optional } // Parameter defaults
+            );
+        }
+
         protected void Application_Start()
         {
             AreaRegistration.RegisterAllAreas();

@@ -132,30 +132,4 @@ namespace WorkstreamPlatform_WebRole.Controllers
         set { base.Description = HttpUtility.HtmlEncode(value); }
       }
     }
-
-    public class RenderWorkitem : Workitem
-    {
-        public override string Title
-      {
-        get { return HttpUtility.HtmlDecode(base.Title); }
-        set { base.Title = value; }
-      }
-
-        public override string Description
-      {
-        get { return HttpUtility.HtmlDecode(base.Description); }
-        set { base.Description = value; }
-      }
-
-      public RenderWorkitem()
-         : base()
-      {
-      }
-
-      public RenderWorkitem(Workitem other)
-         : base(other)
-      {
-      }
-
-    }
 }

@@ -3,11 +3,6 @@ using System.Web;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
-using Microsoft.WindowsAzure.ServiceRuntime;
-
-// Storage
-using Microsoft.WindowsAzure.StorageClient;
-using Microsoft.WindowsAzure;
 
 
 namespace WorkstreamPlatform_WebRole.Models
@@ -66,6 +61,11 @@ namespace WorkstreamPlatform_WebRole.Models
         public double FreeRemainingDays { get; set; }
         public double FreeRemainingHours { get; set; }
 
+        // Voted and planned work load
+        public double VotedDays { get; set; }
+        public double VotedHours { get; set; }
+        public double PlannedDays { get; set; }
+
         // Standard attributes
         public string CreatedBy { get; set; }
         public DateTime CreatedAt { get; set; }
@@ -106,6 +106,9 @@ namespace WorkstreamPlatform_WebRole.Models
             this.RemainingHours = other.RemainingHours;
             this.FreeRemainingDays = other.FreeRemainingDays;
             this.FreeRemainingHours = other.FreeRemainingHours;
+            this.VotedDays = other.VotedDays;
+            this.VotedHours = other.VotedHours;
+            this.PlannedDays = other.PlannedDays;
             this.CreatedBy = other.CreatedBy;
             this.CreatedAt = other.CreatedAt;
             this.ChangedBy = other.ChangedBy;

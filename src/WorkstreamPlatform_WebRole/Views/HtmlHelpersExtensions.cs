@@ -112,15 +112,16 @@ namespace WorkstreamPlatform_WebRole.Views
             return mvcCode;
         }
 
-        public static MvcHtmlString DropDownListFor<TSourceModel, TTargetModel>(this HtmlHelper<TSourceModel> instance, Func<TSourceModel,String> sourceFunc, IEnumerable<TTargetModel> elements, Func<TTargetModel,String> valueFunc, Func<TTargetModel,String> textFunc, IDictionary<string, object> htmlAttributes)
+        public static MvcHtmlString DropDownListFor<TSourceModel, TTargetModel>(this HtmlHelper<TSourceModel> instance, Expression<Func<TSourceModel,String>> sourceFunc, IEnumerable<TTargetModel> elements, Func<TTargetModel,String> valueFunc, Func<TTargetModel,String> textFunc, IDictionary<string, object> htmlAttributes)
         {
             // source dependend selected item evaluation
+            Func<TSourceModel,String> source = sourceFunc.Compile();
             var items = from tli in elements
                         select new SelectListItem()
                         {
                             Value = valueFunc(tli),
                             Text = textFunc(tli),
-                            Selected = (valueFunc(tli) == sourceFunc(instance.ViewData.Model))
+                            Selected = (valueFunc(tli) == source(instance.ViewData.Model))
                         };
 
             // no user selection will be shown

@@ -14,4 +14,11 @@ namespace WorkstreamPlatform_WebRole.Views
         public bool isChecked;
         public string labelText;
     }
+
+    public partial class PlatformRadioButton : PlatformField
+    {
+        public bool isChecked;
+        public string value;
+        public string text;
+    }
 }
