@@ -34,6 +34,15 @@ check() {
 check "/ shows the welcome message" "Willkommen bei ASP.NET MVC" $base/
 check "/ links a workitem's detail page" 'href="/Workitem/Detail/1"' $base/
 check "About answers with its page" "<h2>About</h2>" $base/Home/About
+check "Detail shows the super workitem" "<h2>Super Workitem</h2>" $base/Workitem/Detail/7
+check "Detail's grid selects from AjaxGridSelectForSuper" 'href="/Workitem/AjaxGridSelectForSuper?fatherId=7"' $base/Workitem/Detail/7
+rows='"effort":24,"chartlet":"[^"]*chd=t:34,66".*"effort":24,"chartlet":"[^"]*chd=t:67,33".*"errors":\[\]'
+check "AjaxGridSelectForSuper answers the rows with their chartlets" "$rows" -d fatherId=7 $base/Workitem/AjaxGridSelectForSuper
+check "AjaxGridRootSelect answers the rows with their chartlets" "$rows" -X POST $base/Workitem/AjaxGridRootSelect
+check "AjaxGridUpdate binds the posted row and its sprint" "$rows" -d "id=1&Title=Changed&Status=Started&RemainingDays=3&SprintModel=sprint-1" $base/Workitem/AjaxGridUpdate
+check "AjaxGridUpdate without Title answers the error" '"errors":\["The Title field is required."\]' -d "id=1&Status=Started" $base/Workitem/AjaxGridUpdate
+check "AjaxGridInsert answers the rows" "$rows" -d "fatherId=7&Title=New" $base/Workitem/AjaxGridInsert
+check "AjaxGridDelete answers the rows" "$rows" -d id=1 $base/Workitem/AjaxGridDelete
 
 echo "$passed passed, $failed failed"
 [ -n "$summary" ] && [ "$failed" -eq 0 ]

@@ -1,3 +1,5 @@
+using System.Collections.Specialized;
+using System.Globalization;
 using System.Linq;
 using System.Web.Mvc;
 using Telerik.Web.Mvc;
@@ -33,6 +35,20 @@ namespace GridEditRowProblem.Tests
             empty.SumRows();
             Assert.Equal(0.0, empty.gridRows[0].effort);
             Assert.EndsWith("chd=t:0,100", empty.gridRows[0].chartlet);
+        }
+
+        [Fact]
+        public void PostedSprintModelKeyBindsToTheSprintOfThatRowKey()
+        {
+            WorkitemGridRow row = new WorkitemGridRow();
+            ModelBindingContext binding = new ModelBindingContext() {
+                ModelMetadata = ModelMetadataProviders.Current.GetMetadataForType(() => row, typeof(WorkitemGridRow)),
+                ValueProvider = new NameValueCollectionValueProvider(new NameValueCollection() { { "SprintModel", "sprint-1" } }, CultureInfo.InvariantCulture) };
+
+            new DefaultModelBinder().BindModel(new ControllerContext(), binding);
+
+            Assert.True(binding.ModelState["SprintModel"].Errors.Count == 0);
+            Assert.Equal("sprint-1", row.SprintModel.RowKey);
         }
     }
 }

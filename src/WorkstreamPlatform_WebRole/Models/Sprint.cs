@@ -118,6 +118,13 @@ namespace WorkstreamPlatform_WebRole.Models
         {
             return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
         }
+
+        // the string is the id of the sprint
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            string id = value as string;
+            return id != null ? new Sprint(id) : base.ConvertFrom(context, culture, value);
+        }
     }
 
     #endregion // Sprint
