@@ -56,15 +56,15 @@
 
         function draw(data) {
             rows.innerHTML = ''; editing = null;
-            data.forEach(function (data) {
+            data.forEach(function (item) {
                 var tr = rows.insertRow();
-                var texts = viewSprints ? [data.Title, data.Status, data.Sprint] : [data.Title, data.Status];
-                texts.concat([data.RemainingDays, data.RemainingHours]).forEach(function (text) { tr.insertCell().textContent = text; });
+                var texts = viewSprints ? [item.Title, item.Status, item.Sprint] : [item.Title, item.Status];
+                texts.concat([item.RemainingDays, item.RemainingHours]).forEach(function (text) { tr.insertCell().textContent = text; });
                 var chartlet = tr.insertCell().appendChild(document.createElement('img'));
-                chartlet.src = chartlet.alt = data.chartlet;
+                chartlet.src = chartlet.alt = item.chartlet;
                 var commands = tr.insertCell();
-                button(commands, 'Edit', function () { edit(data, tr); });
-                if (viewActionDelete) button(commands, 'Delete', function () { post(deleteUrl, new URLSearchParams({ id: data.RowKey })); });
+                button(commands, 'Edit', function () { edit(item, tr); });
+                if (viewActionDelete) button(commands, 'Delete', function () { post(deleteUrl, new URLSearchParams({ id: item.RowKey })); });
             });
         }
 
