@@ -46,22 +46,22 @@ namespace WorkstreamPlatform_WebRole.Controllers
         {
             get
             {
-                String param = "http://chart.apis.google.com/chart?chs=50x50&cht=p";
+                String url = "http://chart.apis.google.com/chart?chs=50x50&cht=p";
 
-                double value = (this.RemainingDays * 8 + this.RemainingHours);
-                double deg3 = 0;
+                double hours = (this.RemainingDays * 8 + this.RemainingHours);
+                double share = 0;
                 if(effort != 0.0)
-                  deg3 = Math.Ceiling(((value) * 100) / effort);
+                  share = Math.Ceiling((hours * 100) / effort);
                 else
-                  deg3 = 0;
-                double deg4 = 100 - deg3;
+                  share = 0;
+                double rest = 100 - share;
 
-                param += "&chd=t:";
-                param += deg3.ToString();
-                param += ",";
-                param += deg4.ToString();
+                url += "&chd=t:";
+                url += share.ToString();
+                url += ",";
+                url += rest.ToString();
 
-                return param;
+                return url;
             }
             set 
             {

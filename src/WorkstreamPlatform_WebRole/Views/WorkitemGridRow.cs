@@ -27,24 +27,24 @@ namespace WorkstreamPlatform_WebRole.Views
         public string chartlet { 
 			get
 			{
-                string std = "http://chart.apis.google.com/chart?chs=50x50&cht=p";
-                double a = (this.RemainingDays * 8.0) + this.RemainingHours;
-                double c = 0.0;
-                double b;
+                string url = "http://chart.apis.google.com/chart?chs=50x50&cht=p";
+                double hours = (this.RemainingDays * 8.0) + this.RemainingHours;
+                double share = 0.0;
+                double rest;
                 if (this.effort != 0)
                 {
-                    c = Math.Ceiling(a * 100.0 / this.effort);
+                    share = Math.Ceiling(hours * 100.0 / this.effort);
                 }
                 else
                 {
-                    c = 0;
+                    share = 0;
                 }
-                b = 100 - c;
-                std = std + "&chd=t:";
-                std = std + c;
-                std = std + ",";
-                std = std + b;
-                return std;
+                rest = 100 - share;
+                url = url + "&chd=t:";
+                url = url + share;
+                url = url + ",";
+                url = url + rest;
+                return url;
 			}
             set 
 			{  			
