@@ -16,21 +16,17 @@ namespace WorkstreamPlatform_WebRole.Controllers
     [GridAction]
     public ActionResult AjaxGridRootSelect()
     {
-        WorkitemGridPattern ViewModel;
+        WorkitemGridPattern viewModel = SelectGridModel(string.Empty);
 
-        ViewModel = SelectGridModel(string.Empty);
-
-        return View(new GridModel(ViewModel.gridRows));
+        return View(new GridModel(viewModel.gridRows));
     }
 
     [GridAction]
     public ActionResult AjaxGridSelectForSuper(string fatherId)
     {
-        WorkitemGridPattern ViewModel;
+        WorkitemGridPattern viewModel = SelectGridModel(fatherId);
 
-        ViewModel = SelectGridModel(fatherId);
-
-        return View(new GridModel(ViewModel.gridRows));
+        return View(new GridModel(viewModel.gridRows));
     }
 
     private WorkitemGridPattern SelectGridModel(string fatherId)
@@ -43,9 +39,8 @@ namespace WorkstreamPlatform_WebRole.Controllers
             new Workitem() { Title = "Second Subworkitem", RemainingDays = 2, Status = "Open" } };
 
         // copy selection to view selection
-        foreach (Workitem origWorkitem in origSelection)
+        foreach (Workitem workitem in origSelection)
         {
-            Workitem workitem = origWorkitem;
             WorkitemGridRow displayWorkitem = new WorkitemGridRow();
         
             displayWorkitem.PartitionKey = workitem.PartitionKey;
@@ -69,21 +64,17 @@ namespace WorkstreamPlatform_WebRole.Controllers
     [GridAction]
     public ActionResult AjaxGridDelete(string id)
     {
-        WorkitemGridPattern ViewModel;
+        WorkitemGridPattern viewModel = SelectGridModel(string.Empty);
 
-        ViewModel = SelectGridModel(string.Empty);
-
-        return View(new GridModel(ViewModel.gridRows));
+        return View(new GridModel(viewModel.gridRows));
     }
 
     [GridAction]
     public ActionResult AjaxGridInsert(string fatherId)
     {
-        WorkitemGridPattern ViewModel;
+        WorkitemGridPattern viewModel = SelectGridModel(fatherId);
 
-        ViewModel = SelectGridModel(fatherId);
-
-        return View(new GridModel(ViewModel.gridRows));
+        return View(new GridModel(viewModel.gridRows));
     }
 
     [GridAction]
@@ -92,15 +83,13 @@ namespace WorkstreamPlatform_WebRole.Controllers
         WorkitemGridRow objToUpdate = new WorkitemGridRow();
         TryUpdateModel(objToUpdate);
 
-        WorkitemGridPattern ViewModel;
-        ViewModel = SelectGridModel(string.Empty);
-        return View(new GridModel(ViewModel.gridRows));
+        WorkitemGridPattern viewModel = SelectGridModel(string.Empty);
+        return View(new GridModel(viewModel.gridRows));
     }
 
     public ActionResult Detail(string id)
     {
-        List<Sprint> viewSprints;
-        ViewData["sprints"] = viewSprints =
+        ViewData["sprints"] =
             new List<Sprint>() { new Sprint() {Title="First Sprint", Date=DateTime.UtcNow}, new Sprint() {Title="Second Sprint", Date=DateTime.UtcNow} };
 
         // provide grid with key of caller to determine subselect
