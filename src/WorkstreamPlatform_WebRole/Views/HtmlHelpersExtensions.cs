@@ -116,12 +116,12 @@ namespace WorkstreamPlatform_WebRole.Views
         {
             // source dependend selected item evaluation
             Func<TSourceModel,String> source = sourceFunc.Compile();
-            var items = from tli in elements
+            var items = from element in elements
                         select new SelectListItem()
                         {
-                            Value = valueFunc(tli),
-                            Text = textFunc(tli),
-                            Selected = (valueFunc(tli) == source(instance.ViewData.Model))
+                            Value = valueFunc(element),
+                            Text = textFunc(element),
+                            Selected = (valueFunc(element) == source(instance.ViewData.Model))
                         };
 
             // no user selection will be shown
